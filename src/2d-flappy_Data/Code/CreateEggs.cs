@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class CreateEggs : MonoBehaviour
+{
+		public GameObject aanday;
+
+		public GameObject tracker;
+
+		// Use this for initialization
+		void Start ()
+		{
+
+				for (int i = 0; i < 10000; i += 20) {
+						Invoke ("fun", i);
+			
+				}
+
+				Invoke ("fun", 20);
+	
+		}
+	
+		// Update is called once per frame
+		void Update ()
+		{
+	
+	
+		}
+
+		void fun ()
+		{
+		
+				tracker = Instantiate (aanday, new Vector3 (-1.28f, 1.9f, 0), Quaternion.identity)as GameObject;
+				
+		}
+	
+}
