@@ -96,7 +96,8 @@ public class Jobs
 		Assert.Contains ("live Ground 1, Egg 1;", Do ("click TapButton", "wait 0.1", "show"));
 		Assert.Contains ("panels HUDPanel; labels ScoreLabel 0, FinalScoreLabel 0; player velocity (0, 0) torque 0 alpha 0.5; live Ground 1, hur 1;", Do ("touch Player Egg", "touch Player hur", "show"));
 		Assert.Contains ("alpha 1;", Do ("wait 11", "show"));
-		Assert.Contains ("panels FailedPanel;", Do ("touch Player hur", "show"));
+		Assert.Contains ("panels HUDPanel;", Do ("touch Player Egg", "wait 9", "touch Player hur", "show"));
+		Assert.Contains ("panels FailedPanel;", Do ("wait 1.1", "touch Player hur", "show"));
 	}
 
 	[Fact]

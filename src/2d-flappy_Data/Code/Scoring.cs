@@ -33,7 +33,7 @@ public class Scoring : MonoBehaviour
 		// Update is called once per frame
 		void Update ()
 		{
-				if (anda) {
+				if (anda && !timerFinished) {
 			
 						StartCoroutine (AndayWaliRoutine ());
 				}
@@ -130,6 +130,7 @@ public class Scoring : MonoBehaviour
 				Color fader = transform.GetComponent<SpriteRenderer> ().color;
 				fader.a = 1f;
 				transform.GetComponent<SpriteRenderer> ().color = fader;
+				timerFinished = false;
 			
 		
 		}
