@@ -11,11 +11,11 @@ public class CreateEggs : MonoBehaviour
 		{
 
 				for (int i = 0; i < 10000; i += 20) {
-						Invoke ("fun", i);
+						Invoke ("SpawnEggs", i);
 			
 				}
 
-				Invoke ("fun", 20);
+				Invoke ("SpawnEggs", 20);
 	
 		}
 	
@@ -26,7 +26,7 @@ public class CreateEggs : MonoBehaviour
 	
 		}
 
-		void fun ()
+		void SpawnEggs ()
 		{
 		
 				tracker = Instantiate (aanday, new Vector3 (-1.28f, 1.9f, 0), Quaternion.identity)as GameObject;
