@@ -17,10 +17,10 @@ public class AudioOnCoinHit : MonoBehaviour
 	
 		}
 
-		void OnTriggerEnter2D (Collider2D sounding)
+		void OnTriggerEnter2D (Collider2D hit)
 		{
 
-				if (sounding.transform.tag == "Coin") {
+				if (hit.transform.tag == "Coin") {
 		
 						audio.clip = audioClipOnHit;
 						audio.Play ();

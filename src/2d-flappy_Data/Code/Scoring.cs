@@ -86,10 +86,10 @@ public class Scoring : MonoBehaviour
 
 	
 	
-		void OnTriggerEnter2D (Collider2D hitt)
+		void OnTriggerEnter2D (Collider2D hit)
 		{
 		
-				if (hitt.transform.tag == "Coin") {
+				if (hit.transform.tag == "Coin") {
 			
 						GetComponent<AudioSource> ().Play ();
 			
@@ -97,15 +97,15 @@ public class Scoring : MonoBehaviour
 						scoreLabel.Text = score.ToString ();
 						finalScoreLabel.Text = score.ToString ();
 			
-						Destroy (hitt.gameObject);
+						Destroy (hit.gameObject);
 			
 			
 				}
 		
-				if (hitt.transform.tag == "Egg") {
+				if (hit.transform.tag == "Egg") {
 			
 						anda = true;
-						Destroy (hitt.gameObject);
+						Destroy (hit.gameObject);
 			
 				}
 		
@@ -116,9 +116,9 @@ public class Scoring : MonoBehaviour
 		
 				timerFinished = true;
 				Physics2D.IgnoreLayerCollision (0, 9);
-				Color fadee = transform.GetComponent<SpriteRenderer> ().color;
-				fadee.a = 0.5f;
-				transform.GetComponent<SpriteRenderer> ().color = fadee;
+				Color fade = transform.GetComponent<SpriteRenderer> ().color;
+				fade.a = 0.5f;
+				transform.GetComponent<SpriteRenderer> ().color = fade;
 				
 				yield return new WaitForSeconds (10);
 			
