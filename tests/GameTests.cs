@@ -1,15 +1,15 @@
-// One test for each job in JOBS.md, run through the start's levels and commands, then the rules that the jobs rest on.
+// One test for each thing the game does, run through the start's levels and commands, then the rules that it rests on.
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-public class Jobs
+public class GameTests
 {
 	const string store = "url https://play.google.com/store/apps/details?id=com.example.sidescroller";
 
-	public Jobs ()
+	public GameTests ()
 	{
 		Time.timeScale = 1;
 		Scoring.anda = false;
